@@ -1,0 +1,19 @@
+// Stands in for Unity's Color32 (the real player is not rebuilt): RGBA in bytes, as textures hold their pixels.
+namespace UnityEngine
+{
+	public struct Color32
+	{
+		public byte r;
+		public byte g;
+		public byte b;
+		public byte a;
+
+		public Color32( byte r, byte g, byte b, byte a )
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+// Stands in for Unity's CustomYieldInstruction (the real player is not rebuilt): a coroutine waits while
+// keepWaiting is true.
+using System.Collections;
+
+namespace UnityEngine
+{
+	public abstract class CustomYieldInstruction : IEnumerator
+	{
+		public abstract bool keepWaiting { get; }
+
+		public object Current { get { return null; } }
+		public bool MoveNext() { return keepWaiting; }
+		public void Reset() { }
+	}
+}

@@ -1,0 +1,5 @@
+// Stands in for Unity's PrimitiveType (the real player is not rebuilt): Unity's names and numbers.
+namespace UnityEngine
+{
+	public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5 }
+}

@@ -1,0 +1,18 @@
+// Stands in for Unity's RangeAttribute (the real player is not rebuilt): the editor's slider bounds of a field.
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage( AttributeTargets.Field )]
+	public sealed class RangeAttribute : Attribute
+	{
+		public readonly float min;
+		public readonly float max;
+
+		public RangeAttribute( float min, float max )
+		{
+			this.min = min;
+			this.max = max;
+		}
+	}
+}

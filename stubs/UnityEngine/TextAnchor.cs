@@ -1,0 +1,9 @@
+// Stands in for Unity's TextAnchor (the real player is not rebuilt): Unity's names and numbers.
+namespace UnityEngine
+{
+	public enum TextAnchor
+	{
+		UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5,
+		LowerLeft = 6, LowerCenter = 7, LowerRight = 8
+	}
+}

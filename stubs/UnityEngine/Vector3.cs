@@ -1,0 +1,57 @@
+// Stands in for Unity's Vector3 (the real player is not rebuilt): a 3D point or direction.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3( float x, float y, float z )
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public Vector3( float x, float y ) : this( x, y, 0 )
+		{
+		}
+
+		public static Vector3 zero { get { return new Vector3( 0, 0, 0 ); } }
+		public static Vector3 one { get { return new Vector3( 1, 1, 1 ); } }
+		public static Vector3 up { get { return new Vector3( 0, 1, 0 ); } }
+		public static Vector3 down { get { return new Vector3( 0, -1, 0 ); } }
+		public static Vector3 left { get { return new Vector3( -1, 0, 0 ); } }
+		public static Vector3 right { get { return new Vector3( 1, 0, 0 ); } }
+		public static Vector3 forward { get { return new Vector3( 0, 0, 1 ); } }
+		public static Vector3 back { get { return new Vector3( 0, 0, -1 ); } }
+
+		public static Vector3 Lerp( Vector3 a, Vector3 b, float t )
+		{
+			return a + ( b - a ) * Mathf.Clamp01( t );
+		}
+
+		// Component by component.
+		public static Vector3 Scale( Vector3 a, Vector3 b )
+		{
+			return new Vector3( a.x * b.x, a.y * b.y, a.z * b.z );
+		}
+
+		public static Vector3 operator +( Vector3 a, Vector3 b ) { return new Vector3( a.x + b.x, a.y + b.y, a.z + b.z ); }
+		public static Vector3 operator -( Vector3 a, Vector3 b ) { return new Vector3( a.x - b.x, a.y - b.y, a.z - b.z ); }
+		public static Vector3 operator -( Vector3 a ) { return new Vector3( -a.x, -a.y, -a.z ); }
+		public static Vector3 operator *( Vector3 a, float d ) { return new Vector3( a.x * d, a.y * d, a.z * d ); }
+		public static Vector3 operator *( float d, Vector3 a ) { return new Vector3( a.x * d, a.y * d, a.z * d ); }
+		public static Vector3 operator /( Vector3 a, float d ) { return new Vector3( a.x / d, a.y / d, a.z / d ); }
+		public static bool operator ==( Vector3 a, Vector3 b ) { Vector3 d = a - b; return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f; }
+		public static bool operator !=( Vector3 a, Vector3 b ) { return !( a == b ); }
+
+		public override bool Equals( object other ) { return other is Vector3 v && x == v.x && y == v.y && z == v.z; }
+		public override int GetHashCode() { return HashCode.Combine( x, y, z ); }
+		public override string ToString() { return string.Format( CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z ); }
+	}
+}
