@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+
+// The on-screen control schemes UIButtonFactory.MakeControlSchemeNo builds, each with the
+// keys (letters of ControlScheme.AllAllowableKeys) it serves.
+public static class ControlSchemes {
+
+	public static List<ControlScheme> allschemes = new List<ControlScheme> {
+		new ControlScheme ("legacy", "LRUD21"),
+		new ControlScheme ("lr21", "LR21"),
+		new ControlScheme ("lr12", "LR12"),
+		new ControlScheme ("lr1", "LR1"),
+		new ControlScheme ("lr", "LR"),
+		new ControlScheme ("dpad2+2", "LR21"),
+		new ControlScheme ("dpad2+1", "LR1"),
+		new ControlScheme ("dpad2", "LR"),
+		new ControlScheme ("dpad4big+2", "LRUD21"),
+		new ControlScheme ("dpad4+2", "LRUD21"),
+		new ControlScheme ("dpad4+1", "LRUD1"),
+		new ControlScheme ("dpad4", "LRUD"),
+		new ControlScheme ("edge2", "LR"),
+		new ControlScheme ("edge2+ud", "LRUD"),
+		new ControlScheme ("edge2+du", "LRUD"),
+		new ControlScheme ("udonly", "UD"),
+		new ControlScheme ("f12vert", "21"),
+		new ControlScheme ("horizud", "UD"),
+		new ControlScheme ("absfull", "1"),
+		new ControlScheme ("abshalf", "1"),
+		new ControlScheme ("arcfull", "1"),
+		new ControlScheme ("archalf", "1"),
+		new ControlScheme ("versus3", "LR1"),
+		new ControlScheme ("dpad8big+2", "LRUD21"),
+		new ControlScheme ("dpad8+2", "LRUD21"),
+		new ControlScheme ("dpad8+1", "LRUD1"),
+		new ControlScheme ("dpad8", "LRUD"),
+		new ControlScheme ("keypadbig+2", "LRUD21"),
+		new ControlScheme ("keypad+2", "LRUD21"),
+		new ControlScheme ("keypad+1", "LRUD1"),
+		new ControlScheme ("keypad", "LRUD"),
+		new ControlScheme ("vab8fullwidth", "LRUD"),
+		new ControlScheme ("vab8+2", "LRUD21"),
+		new ControlScheme ("vab8+1", "LRUD1"),
+		new ControlScheme ("strk-lr", "LR"),
+		new ControlScheme ("strk-lr+1", "LR1"),
+		new ControlScheme ("strk-lr+2", "LR12"),
+		new ControlScheme ("lunar1", "LRUD2"),
+		new ControlScheme ("lunar2", "2"),
+		new ControlScheme ("v-analog", ""),
+		new ControlScheme ("analog+2", "21"),
+		new ControlScheme ("none", ""),
+	};
+}

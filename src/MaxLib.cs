@@ -1,0 +1,4 @@
+// The namespace four scripts import; nothing of it is used.
+namespace MaxLib
+{
+}
