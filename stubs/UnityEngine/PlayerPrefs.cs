@@ -10,9 +10,11 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
+		static string path;		// the file Load read: what the world unloaded by a new Boot sets still goes there
 
 		internal static void Load()
 		{
+			path = Engine.PlayerPrefsPath;
 			prefs.Clear();
 			if( !File.Exists( Engine.PlayerPrefsPath ) )
 				return;
@@ -40,7 +42,7 @@ namespace UnityEngine
 				string v = kv.Value is float f ? f.ToString( "R", CultureInfo.InvariantCulture ) : System.Convert.ToString( kv.Value, CultureInfo.InvariantCulture );
 				sb.Append( type ).Append( '\t' ).Append( Escape( kv.Key ) ).Append( '\t' ).Append( Escape( v ) ).Append( '\n' );
 			}
-			File.WriteAllText( Engine.PlayerPrefsPath, sb.ToString() );
+			File.WriteAllText( path ?? Engine.PlayerPrefsPath, sb.ToString() );
 		}
 
 		static string Escape( string s )

@@ -5,6 +5,8 @@
  *   1 "snake": 8-bit palette screen (sends setpalette:); eat, grow, do not crash.
  * Answers are short "key:value" text; frame answers (ONEFRAME, GAIN) are ';'-separated
  * commands as STATE.process_oneframe_results reads them.
+ * While waiting to start a game shows a smiley (drawtexture:); a typed '?' opens its address (url:),
+ * a typed Backspace asks for the pause menu (metaaction:backmenu).
  * Build: gcc -shared -fPIC -O2 -o libtest1.so libtest1.c
  */
 #include <stdarg.h>
@@ -215,8 +217,8 @@ static void end_round( game *g )
 		g->bestwave = wave;
 	}
 	g->playing = g->reported = 0;
-	say( g, "playing:0;appevent:finishgame;snd:over;msg:GAME OVER;wait:1000;globalhisc:%s,%d,%d",
-		defs[ cur ].sku, g->best, g->bestwave );
+	say( g, "playing:0;appevent:finishgame;snd:over;msgy:%d;msg:GAME OVER;wait:1000;globalhisc:%s,%d,%d",
+		g->h / 2, defs[ cur ].sku, g->best, g->bestwave );
 }
 
 static void frame_dodge( game *g )
@@ -317,7 +319,7 @@ static const char *oneframe( game *g )
 		if( pressed || touched || g->start )
 			begin_round( g );
 		else
-			say( g, "userintent:%d,%d,accept", g->w / 2, g->h / 2 );
+			say( g, "userintent:%d,%d,accept;drawtexture:%d,%d,t2d_smiley", g->w / 2, g->h / 2, g->w / 2, g->h / 4 );
 	}
 	if( g->playing )
 		cur == 0 ? frame_dodge( g ) : frame_snake( g );
@@ -331,9 +333,14 @@ static const char *oneframe( game *g )
 
 static void unicode( game *g, int c )
 {
+	if( c == '?' )
+	{
+		say( g, "url:http://www.games.example/%s", defs[ cur ].sku );
+		return;
+	}
 	if( !g->playing )
 	{
-		if( c == BACK )
+		if( c == BACK || c == '\b' )
 			say( g, "metaaction:backmenu" );
 		else if( c == ACCEPT || c == ACTION1 || c == 13 || ( c >= 32 && c < 127 ) )
 			g->start = 1;
