@@ -46,7 +46,7 @@ public class TestSceneTests
 		return starts;
 	}
 
-	// The synth's own rule: a rate of N clicks spaces them by 22050/N/2 .. 22050/N samples.
+	// A rate of N: clicks 22050/N/2 .. 22050/N samples apart at the 22050 Hz mix, N to 2N a second.
 	[Fact]
 	public void SynthClicksComeAtTheAskedRateAndZeroStopsThem()
 	{
@@ -61,13 +61,13 @@ public class TestSceneTests
 		List<int> starts = ClickStarts( Recorded() );
 
 		int[] gaps = starts.Zip( starts.Skip( 1 ), ( a, b ) => b - a ).ToArray();
-		int[] slow = gaps.Where( ( g, i ) => starts[ i + 1 ] < 88200 ).ToArray();
-		int[] fast = gaps.Where( ( g, i ) => starts[ i ] > 90000 && starts[ i + 1 ] < 176400 ).ToArray();
-		Assert.InRange( slow.Length, 19, 40 );
+		int[] slow = gaps.Where( ( g, i ) => starts[ i + 1 ] < 44100 ).ToArray();
+		int[] fast = gaps.Where( ( g, i ) => starts[ i ] > 45000 && starts[ i + 1 ] < 88200 ).ToArray();
+		Assert.InRange( slow.Length, 9, 20 );
 		Assert.All( slow, g => Assert.InRange( g, 2205, 4412 ) );
-		Assert.InRange( fast.Length, 70, 160 );
+		Assert.InRange( fast.Length, 35, 80 );
 		Assert.All( fast, g => Assert.InRange( g, 551, 1104 ) );
-		Assert.DoesNotContain( starts, s => s > 176400 + 1104 );
+		Assert.DoesNotContain( starts, s => s > 88200 + 1104 );
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // Stands in for Unity's audio mixer (the real player is not rebuilt): each frame mixes 1/60 s of the playing
-// AudioSources and what OnAudioFilterRead adds, at 44100 Hz stereo, and writes it to Engine.AudioOutPath (WAV).
+// AudioSources and what OnAudioFilterRead adds, at 22050 Hz stereo (the rate SYNTH writes for), and writes it to Engine.AudioOutPath (WAV).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	internal static class AudioEngine
 	{
-		const int Rate = 44100, Channels = 2, FrameSamples = Rate / 60;
+		const int Rate = 22050, Channels = 2, FrameSamples = Rate / 60;
 		static Dictionary<Type, MethodInfo> filters = new Dictionary<Type, MethodInfo>();
 		static FileStream wav;
 		static string wavPath;
