@@ -56,8 +56,15 @@ static public class dispatcher1
 	{
 		get
 		{
-			string v = entrypoint1( D1OP1.GETVERSION, (int)D1OP1.MAXIMUM );
-			return v.Substring( v.IndexOf( ':' ) + 1 );
+			try
+			{
+				string v = entrypoint1( D1OP1.GETVERSION, (int)D1OP1.MAXIMUM );
+				return v.Substring( v.IndexOf( ':' ) + 1 );
+			}
+			catch( DllNotFoundException )
+			{
+				return "not loaded";
+			}
 		}
 	}
 
@@ -68,7 +75,17 @@ static public class dispatcher1
 			if( _AllEnabledGames == null )
 			{
 				_AllEnabledGames = new List<PalmGame>();
-				string mg = entrypoint1( D1OP1.GETMAXGAMES, 0 );
+				string mg;
+				try
+				{
+					mg = entrypoint1( D1OP1.GETMAXGAMES, 0 );
+				}
+				catch( DllNotFoundException e )
+				{
+					criticalerror.errorMessage = e.Message;
+					STATE.GotoScene( "criticalerror" );
+					return _AllEnabledGames;
+				}
 				int maxGames = int.Parse( mg.Substring( mg.IndexOf( ':' ) + 1 ) );
 				for( int i = 0; i < maxGames; i++ )
 				{

@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -23,13 +26,32 @@ public class QuitAndErrorTests
 		Assert.Equal( quits ? "quitapp" : "mainmenu", Engine.ActiveScene );
 	}
 
+	// Job 10: the built player, run from a copy of its files without libtest1.so, boots to the critical error screen.
 	[Fact]
-	public void TheCriticalErrorScreenShowsTheMessage()
+	public void WithoutTheGamesLibraryTheBootEndsOnTheCriticalErrorScreen()
 	{
-		criticalerror.errorMessage = "The games library is missing";
-		Harness.Boot( "criticalerror" );
-		Engine.Frames( 1 );
-		Assert.Contains( "\"Critical Error:\\nThe games library is missing\"", Harness.Gui() );
-		criticalerror.errorMessage = "unspecified error";
+		string folder = Directory.CreateTempSubdirectory( "km2d-nolib-" ).FullName;
+		try
+		{
+			foreach( string name in new[] { "player.dll", "player.deps.json", "player.runtimeconfig.json", "Assembly-CSharp.dll", "UnityEngine.dll" } )
+				File.Copy( Path.Combine( AppContext.BaseDirectory, name ), Path.Combine( folder, name ) );
+			var start = new ProcessStartInfo( "dotnet", "player.dll" )
+			{
+				WorkingDirectory = folder, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+			};
+			start.Environment[ "UNITY_PLAYERPREFS" ] = Path.Combine( folder, "playerprefs.txt" );
+			using Process player = Process.Start( start );
+			player.StandardInput.Write( "frames 10\ngui\nscene\n" );
+			player.StandardInput.Close();
+			string output = player.StandardOutput.ReadToEnd() + player.StandardError.ReadToEnd();
+			player.WaitForExit();
+			Assert.Contains( "\"Critical Error:\\nUnable to load shared library 'test1'", output );
+			Assert.EndsWith( "criticalerror", output.TrimEnd() );
+			Assert.DoesNotContain( "Exception", output );
+		}
+		finally
+		{
+			Directory.Delete( folder, true );
+		}
 	}
 }
