@@ -122,6 +122,25 @@ public class PlayTests
 		Assert.Contains( "\"GAME PAUSED\"", Harness.Gui() );
 	}
 
+	// metaaction: the games send on a typed 'n' and 'm'.
+	[Fact]
+	public void TypedNPlaysTheNextGameRoundTheListAndMGoesToTheMainMenu()
+	{
+		Harness.Boot( "test1" );
+		Engine.Frames( 5 );
+		Engine.Type( "n" );
+		Engine.Frames( 10 );
+		Assert.Equal( "test1", Engine.ActiveScene );
+		Assert.Equal( "snake", dispatcher1.currentgamesku );
+		Assert.Contains( "log:snake ready at 160x120", Harness.Log() );
+		Engine.Type( "n" );
+		Engine.Frames( 10 );
+		Assert.Equal( "dodge", dispatcher1.currentgamesku );
+		Engine.Type( "m" );
+		Engine.Frames( 10 );
+		Assert.Equal( "mainmenu", Engine.ActiveScene );
+	}
+
 	[Fact]
 	public void BadFrameCommandArgumentsAreLoggedAndLeaveTheGameAsItWas()
 	{

@@ -6,7 +6,10 @@
  * Answers are short "key:value" text; frame answers (ONEFRAME, GAIN) are ';'-separated
  * commands as STATE.process_oneframe_results reads them.
  * While waiting to start a game shows a smiley (drawtexture:); a typed '?' opens its address (url:),
- * a typed Backspace asks for the pause menu (metaaction:backmenu).
+ * a typed Backspace asks for the pause menu (metaaction:backmenu), a typed 'n' for the next game
+ * (metaaction:nextgame), a typed 'm' for the main menu (metaaction:mainmenu).
+ * Dodge reads analog channel 0, Snake channel 1 (up/down); another channel answers err: once a round.
+ * During a round Snake has the 8-way pad type w/d/s/a (motion8:) and plays a loop_ sound.
  * Build: gcc -shared -fPIC -O2 -o libtest1.so libtest1.c
  */
 #include <stdarg.h>
@@ -39,7 +42,7 @@ static const struct {
 typedef struct {
 	int w, h, playing, reported, synth;		/* reported: playing flag last told the shell */
 	int score, wave, lives, best, bestwave, gbest, gwave, datapos;
-	int keys, oldkeys, touch, oldtouch, tx, ty, analogset, start;
+	int keys, oldkeys, touch, oldtouch, tx, ty, analogset, analogerr, start;
 	float analog;
 	int x, rx[8], ry[8];				/* dodge: paddle, rocks (ry < 0: none) */
 	int sx[256], sy[256], hd, len, dx, dy, ndx, ndy, fx, fy;	/* snake: body ring, direction, food */
@@ -181,7 +184,7 @@ static void place_food( game *g )
 
 static void reset_round( game *g )
 {
-	g->playing = g->start = 0;
+	g->playing = g->start = g->analogerr = 0;
 	g->reported = g->synth = -1;
 	g->score = 0;
 	g->wave = 1;
@@ -206,6 +209,8 @@ static void begin_round( game *g )
 	reset_round( g );
 	g->playing = g->reported = 1;
 	say( g, "playing:1;appevent:startgame;snd:start" );
+	if( cur == 1 )
+		say( g, "motion8:wwddssaa;snd:loop_crawl:40" );
 }
 
 static void end_round( game *g )
@@ -217,8 +222,10 @@ static void end_round( game *g )
 		g->bestwave = wave;
 	}
 	g->playing = g->reported = 0;
-	say( g, "playing:0;appevent:finishgame;snd:over;msgy:%d;msg:GAME OVER;wait:1000;globalhisc:%s,%d,%d",
+	say( g, "playing:0;appevent:finishgame;snd:_;snd:over;msgy:%d;msg:GAME OVER;wait:1000;globalhisc:%s,%d,%d",
 		g->h / 2, defs[ cur ].sku, g->best, g->bestwave );
+	if( cur == 1 )
+		say( g, "motion8:" );
 }
 
 static void frame_dodge( game *g )
@@ -247,7 +254,7 @@ static void frame_dodge( game *g )
 		if( g->ry[ i ] + 4 * u >= py && g->ry[ i ] <= py + 2 * u && abs( g->rx[ i ] - g->x ) < pw + 2 * u )
 		{
 			g->ry[ i ] = -1;
-			say( g, "snd:hit" );
+			say( g, "snd:hit#:80:%d", 90 + 10 * g->wave );	/* higher as the rocks fall faster */
 			if( --g->lives == 0 )
 			{
 				end_round( g );
@@ -258,7 +265,7 @@ static void frame_dodge( game *g )
 		{
 			g->ry[ i ] = -1;
 			if( ++g->score % 10 == 0 )
-				g->wave++;
+				say( g, "appevent:wave:%d", ++g->wave );
 		}
 	}
 }
@@ -276,6 +283,9 @@ static void frame_snake( game *g )
 		if( abs( dx ) > abs( dy ) ) turn( g, dx > 0 ? 1 : -1, 0 );
 		else if( dy ) turn( g, 0, dy > 0 ? 1 : -1 );
 	}
+	if( g->analogset && ( g->analog > 0.6f || g->analog < 0.4f ) )
+		turn( g, 0, g->analog > 0.6f ? -1 : 1 );
+	g->analogset = 0;
 	g->dx = g->ndx;
 	g->dy = g->ndy;
 	hx += g->dx;
@@ -336,6 +346,11 @@ static void unicode( game *g, int c )
 	if( c == '?' )
 	{
 		say( g, "url:http://www.games.example/%s", defs[ cur ].sku );
+		return;
+	}
+	if( c == 'n' || c == 'm' )
+	{
+		say( g, "metaaction:%s", c == 'n' ? "nextgame" : "mainmenu" );
 		return;
 	}
 	if( !g->playing )
@@ -440,10 +455,15 @@ const char *entrypoint1( int op, int arg )
 		snprintf( out, sizeof out, "touch:%d,%d,%d", g->touch, g->tx, g->ty );
 		return out;
 	case ANALOG:
-		if( ( arg >> 16 ) == 0 )
+		if( ( arg >> 16 ) == cur )		/* game 0 (dodge) reads channel 0, game 1 (snake) channel 1 */
 		{
 			g->analog = (short)( arg & 0xffff ) / 1000.0f;
 			g->analogset = 1;
+		}
+		else if( !( g->analogerr & 1 << ( arg >> 16 ) ) )
+		{
+			g->analogerr |= 1 << ( arg >> 16 );
+			say( g, "err:%s reads no analog channel %d", defs[ cur ].sku, arg >> 16 );
 		}
 		snprintf( out, sizeof out, "analog:%d", arg >> 16 );
 		return out;
