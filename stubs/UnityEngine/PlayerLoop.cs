@@ -1,6 +1,7 @@
 // Stands in for Unity's player loop (the real player is not rebuilt): the live objects and one frame of them:
-// Start (before a script's first Update), Update, coroutines, destroys, the audio mix, OnGUI (by GUI.depth),
-// destroys, then a pending scene load. An exception in a script is printed and the loop goes on.
+// OnApplicationFocus(true) and Start (before a script's first Update), Update, coroutines, destroys, the audio
+// mix, OnGUI (by GUI.depth), destroys, then a pending scene load. An exception in a script is printed and the loop
+// goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +39,7 @@ namespace UnityEngine
 				if( mb && mb.enabled && !mb.started )
 				{
 					mb.started = true;
+					Call( mb, "OnApplicationFocus", true );		// the player has the focus as a script starts
 					if( Call( mb, "Start" ) is IEnumerator routine )
 						mb.StartCoroutine( routine );
 				}
@@ -68,13 +70,13 @@ namespace UnityEngine
 			Time.Advance();
 		}
 
-		// Calls the script's method of that name, if it has one; an exception in it is printed.
-		internal static object Call( MonoBehaviour mb, string name )
+		// Calls the script's method of that name (taking these arguments), if it has one; an exception in it is printed.
+		internal static object Call( MonoBehaviour mb, string name, params object[] args )
 		{
-			MethodInfo m = Method( mb.GetType(), name );
+			MethodInfo m = Method( mb.GetType(), name, Array.ConvertAll( args, a => a.GetType() ) );
 			try
 			{
-				return m?.Invoke( mb, null );
+				return m?.Invoke( mb, args );
 			}
 			catch( TargetInvocationException e )
 			{
@@ -83,13 +85,13 @@ namespace UnityEngine
 			}
 		}
 
-		static MethodInfo Method( Type type, string name )
+		static MethodInfo Method( Type type, string name, params Type[] parameters )
 		{
 			if( !methods.TryGetValue( ( type, name ), out MethodInfo m ) )
 			{
 				for( Type t = type; m == null && t != typeof( MonoBehaviour ); t = t.BaseType )
 					m = t.GetMethod( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
-						null, Type.EmptyTypes, null );
+						null, parameters, null );
 				methods[ ( type, name ) ] = m;
 			}
 			return m;
