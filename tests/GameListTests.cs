@@ -16,6 +16,7 @@ public class GameListTests
 	[Theory]
 	[InlineData( "", "dodge,snake" )]
 	[InlineData( "disable:dodge\n", "snake" )]
+	[InlineData( "enable:dodge\ndisable:dodge\n", "snake" )]						// enabled twice, disabled once
 	[InlineData( "minboot:5\ndisable:dodge\n", "snake" )]							// boot count 10 reaches it
 	[InlineData( "minboot:100\ndisable:dodge\nrestart:\ndisable:snake\n", "dodge" )]	// skipped up to restart
 	[InlineData( "minboot:6\nminboot:6\ndisable:dodge\n", "dodge,snake" )]			// each minboot spends boots

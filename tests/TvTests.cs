@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -11,6 +12,10 @@ public class TvTests
 		Engine.Frames( 5 );
 		Assert.Contains( "[controller_button_a]", Harness.Gui() );
 		Assert.DoesNotContain( "[t2d_facebook]", Harness.Gui() );
+		// attract mode's surface, with its TV correction and dimming quads, is drawn by the GUI alone
+		var quads = Object.FindObjectsOfType<MeshRenderer>().Where( r => r.transform.parent == AttractMode.ps.transform ).ToArray();
+		Assert.Equal( 3, quads.Length );
+		Assert.DoesNotContain( quads, r => r.enabled );
 		Harness.Key( KeyCode.JoystickButton14, 10 );
 		Assert.Equal( "test1", Engine.ActiveScene );
 
