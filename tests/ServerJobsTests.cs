@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -73,7 +74,10 @@ public class ServerJobsTests
 		var scene = Object.FindObjectOfType<TestGlobalHighScoreTable>();
 		Assert.Equal( "No global high score yet!", scene.TextScoreAutomatic.text );
 
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo( "de-DE" );		// reported where a comma separates decimals
 		scene.CreateRandomHighScore();
+		CultureInfo.CurrentCulture = culture;
 		Engine.Frames( 5 );
 		string score = scene.TextReportedScore.text.Substring( "Reported:".Length );
 		Assert.True( server.Printed( "score: gameid=com.example.kurtmaster2d-TestGlobalHighScoreTable " ), server.Output );
@@ -81,6 +85,7 @@ public class ServerJobsTests
 		Engine.Frames( 5 );
 		Assert.StartsWith( "Global High Score:" + score + "\nGlobal High Time:", scene.TextScoreOnDemand.text );
 		Assert.EndsWith( "\nGlobal High Extra:This is extra information!", scene.TextScoreOnDemand.text );
+		Assert.InRange( float.Parse( scene.TextScoreOnDemand.text.Split( '\n' )[ 1 ].Substring( "Global High Time:".Length ) ), 10f, 200f );
 		Assert.StartsWith( "Global High Score:\n[GlobalHighScoreEntry/Score:" + score + "/", scene.TextScoreAutomatic.text );
 
 		scene.VisitAllScoresWebpage();
