@@ -73,8 +73,8 @@ namespace UnityEngine
 					src.position %= c.samples;
 				}
 				int s = (int)src.position * c.channels;
-				mix[ i * 2 ] += c.data[ s ] * src.volume;
-				mix[ i * 2 + 1 ] += c.data[ s + c.channels - 1 ] * src.volume;
+				mix[ i * Channels ] += c.data[ s ] * src.volume;
+				mix[ i * Channels + 1 ] += c.data[ s + c.channels - 1 ] * src.volume;
 				src.position += step;
 			}
 		}
