@@ -34,7 +34,7 @@ public class MessagesAndSoundsTests
 		for( int i = 0; i < 4; i++ )
 			Harness.Press( "AUDIO:", 30 );
 		short[] left = TestSceneTests.Recorded();
-		int[] peaks = Enumerable.Range( 0, 4 ).Select( i => (int)left.Skip( i * 30 * 367 ).Take( 30 * 367 ).Max( v => System.Math.Abs( (int)v ) ) ).ToArray();
+		int[] peaks = Enumerable.Range( 0, 4 ).Select( i => left.Skip( i * 30 * 367 ).Take( 30 * 367 ).Max( v => System.Math.Abs( (int)v ) ) ).ToArray();
 		int[] expected = new[] { 0.6f, 1f, 0f, 0.3f }.Select( v => (int)( 15999 * 0.25f * v ) ).ToArray();
 		Assert.All( peaks.Zip( expected ), p => Assert.InRange( p.First, p.Second - 2, p.Second + 2 ) );
 	}

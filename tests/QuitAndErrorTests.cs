@@ -26,7 +26,7 @@ public class QuitAndErrorTests
 		Assert.Equal( quits ? "quitapp" : "mainmenu", Engine.ActiveScene );
 	}
 
-	// Job 10: the built player, run from a copy of its files without libtest1.so, boots to the critical error screen.
+	// The built player, run from a copy of its files without libtest1.so, boots to the critical error screen.
 	[Fact]
 	public void WithoutTheGamesLibraryTheBootEndsOnTheCriticalErrorScreen()
 	{

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 19: on a touch platform the game's control scheme puts its controls on the screen and they feed the game.
+// On a touch platform the game's control scheme puts its controls on the screen and they feed the game.
 public class TouchTests
 {
 	static bool Paused

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 20: on TV the controller drives the menus (Apple TV numbering: A 14, B 13, Menu 0).
+// On TV the controller drives the menus (Apple TV numbering: A 14, B 13, Menu 0).
 public class TvTests
 {
 	[Fact]

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11-14 and the server copy of the credits, against stubs/server run on a free loopback port.
-public class ServerJobsTests
+// The remote configuration, events, global high scores and promotions, and the server copy of the credits, against stubs/server run on a free loopback port.
+public class ServerTests
 {
 	static void Boot( string scene, ServerProcess server, RuntimePlatform platform = RuntimePlatform.LinuxPlayer )
 	{
